@@ -1,0 +1,1 @@
+new SilverlightApplication1.App().Run();
