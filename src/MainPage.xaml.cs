@@ -33,7 +33,7 @@ namespace SilverlightApplication1
             mapping.SeriesDefinition = new T();
             mapping.ItemMappings.Add(new ItemMapping("XValue", DataPointMember.XValue));
             mapping.ItemMappings.Add(new ItemMapping("YValue", DataPointMember.YValue));
-            mapping.ItemsSource = GetData() as IList<ChartData>;
+            mapping.ItemsSource = GetData();
             this.RadChart1.SeriesMappings.Clear();
             this.RadChart1.SeriesMappings.Add(mapping);
         }
